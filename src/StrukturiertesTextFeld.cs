@@ -1,0 +1,860 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Threading;
+using WordCloudExplorer.Stemmer;
+using WordCloudExplorer.POSTagging;
+namespace WordCloudExplorer
+{
+	/// <summary>
+	/// Holds one loaded document as a token list (textFeld) and a stem list (stemFeld).
+	/// textFeld.stemIndex is -1 for punctuation, -2 for stopwords, otherwise an index into
+	/// stemFeld.
+	/// </summary>
+	internal class StrukturiertesTextFeld
+	{
+		public bool demoversion;
+		private EnglishStemmer englishStemmer;
+		public string homePath;
+		public bool englishDoc;
+		public bool germanDoc;
+		private POSTagging.POSTagging POSObjekt;
+		public string originalText = "";
+		public List<StrukturiertesTextFeld.StemFeldElement> stemFeld = new List<StrukturiertesTextFeld.StemFeldElement>();
+		public List<StrukturiertesTextFeld.TextFeldElement> textFeld = new List<StrukturiertesTextFeld.TextFeldElement>();
+		/// <summary>
+		/// One stem with every position where a word of that stem occurs. After schreibeTextfeld,
+		/// worte[0] is the spelling chosen as most frequent.
+		/// </summary>
+		public class StemFeldElement
+		{
+			public int stemIndex;
+
+			public string stem;
+
+			public string tag;
+
+			public List<int> stemPositionen = new List<int>();
+
+			public List<string> worte = new List<string>();
+
+			/// <summary>
+			/// Counts positions, so merged duplicate stems count every occurrence.
+			/// </summary>
+			public int anzahlVorkommen()
+			{
+				return this.stemPositionen.Count;
+			}
+		}
+		private class StemFeldComparer_StemIndex : IComparer<StrukturiertesTextFeld.StemFeldElement>
+		{
+			public int Compare(StrukturiertesTextFeld.StemFeldElement x, StrukturiertesTextFeld.StemFeldElement y)
+			{
+				if (x.stemIndex < y.stemIndex)
+				{
+					return -1;
+				}
+				if (x.stemIndex > y.stemIndex)
+				{
+					return 1;
+				}
+				return 0;
+			}
+		}
+		private class StemFeldComparer_Stem : IComparer<StrukturiertesTextFeld.StemFeldElement>
+		{
+			public int Compare(StrukturiertesTextFeld.StemFeldElement x, StrukturiertesTextFeld.StemFeldElement y)
+			{
+				return x.stem.CompareTo(y.stem);
+			}
+		}
+		public class TextFeldElement
+		{
+			public int position;
+
+			public string wort;
+
+			public int stemIndex;
+
+			public string tag;
+
+			public void setStemIndex(int x)
+			{
+				this.stemIndex = x;
+			}
+		}
+		private class TextFeldComparer_Position : IComparer<StrukturiertesTextFeld.TextFeldElement>
+		{
+			public int Compare(StrukturiertesTextFeld.TextFeldElement x, StrukturiertesTextFeld.TextFeldElement y)
+			{
+				if (x.position < y.position)
+				{
+					return -1;
+				}
+				if (x.position > y.position)
+				{
+					return 1;
+				}
+				return 0;
+			}
+		}
+		private class TextFeldComparer_Word : IComparer<StrukturiertesTextFeld.TextFeldElement>
+		{
+			public int Compare(StrukturiertesTextFeld.TextFeldElement x, StrukturiertesTextFeld.TextFeldElement y)
+			{
+				return x.wort.CompareTo(y.wort);
+			}
+		}
+		private class TextFeldComparer_StemIndex : IComparer<StrukturiertesTextFeld.TextFeldElement>
+		{
+			public int Compare(StrukturiertesTextFeld.TextFeldElement x, StrukturiertesTextFeld.TextFeldElement y)
+			{
+				if (x.stemIndex < y.stemIndex)
+				{
+					return -1;
+				}
+				if (x.stemIndex > y.stemIndex)
+				{
+					return 1;
+				}
+				return 0;
+			}
+		}
+
+		public StrukturiertesTextFeld(bool demo)
+		{
+			this.englishStemmer = new EnglishStemmer();
+			this.demoversion = demo;
+			this.homePath = Thread.GetDomain().BaseDirectory;
+		}
+
+		/// <summary>
+		/// Guesses the language by how many distinct function words appear, checking at most the
+		/// first 1700 characters. A tie, including zero hits, counts as German, so exactly one flag
+		/// always ends up set.
+		/// </summary>
+		public void sprachErkenner()
+		{
+			int num = 0;
+			int num2 = 0;
+			string text = "";
+			if (this.originalText.Length > 1700)
+			{
+				text = this.originalText.Substring(0, 1700);
+			}
+			else
+			{
+				text = this.originalText;
+			}
+			// Each word is padded with spaces, so a word at the very start, or one followed by
+			// punctuation or a line break, is not counted.
+			if (text.Contains(" the "))
+			{
+				num++;
+			}
+			if (text.Contains(" and "))
+			{
+				num++;
+			}
+			if (text.Contains(" a "))
+			{
+				num++;
+			}
+			if (text.Contains(" if "))
+			{
+				num++;
+			}
+			if (text.Contains(" like "))
+			{
+				num++;
+			}
+			if (text.Contains(" to "))
+			{
+				num++;
+			}
+			if (text.Contains(" too "))
+			{
+				num++;
+			}
+			if (text.Contains(" or "))
+			{
+				num++;
+			}
+			if (text.Contains(" but "))
+			{
+				num++;
+			}
+			if (text.Contains(" have "))
+			{
+				num++;
+			}
+			if (text.Contains(" has "))
+			{
+				num++;
+			}
+			if (text.Contains(" is "))
+			{
+				num++;
+			}
+			if (text.Contains(" was "))
+			{
+				num++;
+			}
+			if (text.Contains(" der "))
+			{
+				num2++;
+			}
+			if (text.Contains(" die "))
+			{
+				num2++;
+			}
+			if (text.Contains(" das "))
+			{
+				num2++;
+			}
+			if (text.Contains(" und "))
+			{
+				num2++;
+			}
+			if (text.Contains(" ein "))
+			{
+				num2++;
+			}
+			if (text.Contains(" sonst "))
+			{
+				num2++;
+			}
+			if (text.Contains(" wenn "))
+			{
+				num2++;
+			}
+			if (text.Contains(" wie "))
+			{
+				num2++;
+			}
+			if (text.Contains(" zu "))
+			{
+				num2++;
+			}
+			if (text.Contains(" aber "))
+			{
+				num2++;
+			}
+			if (text.Contains(" hat "))
+			{
+				num2++;
+			}
+			if (text.Contains(" haben "))
+			{
+				num2++;
+			}
+			if (text.Contains(" kann "))
+			{
+				num2++;
+			}
+			if (num > num2)
+			{
+				this.englishDoc = true;
+				this.germanDoc = false;
+				return;
+			}
+			this.englishDoc = false;
+			this.germanDoc = true;
+		}
+
+		/// <summary>
+		/// Reads the whole file, repairs umlauts, applies the demo limit, detects the language and
+		/// tokenizes. If the file does not exist, the state is left unchanged.
+		/// </summary>
+		public void textFileLaden(string filepath, System.Text.Encoding encoding)
+		{
+			FileInfo fileInfo = new FileInfo(filepath);
+			if (fileInfo.Exists)
+			{
+				// The buffer is sized by byte length, which is at least the character count for
+				// the usual encodings. Unused slots stay '\0' and become spaces during tokenizing.
+				char[] array = new char[fileInfo.Length];
+				using (StreamReader streamReader = new StreamReader(filepath, encoding))
+				{
+					streamReader.ReadBlock(array, 0, (int)fileInfo.Length);
+					streamReader.Close();
+					this.originalText = new string(array);
+				}
+				// These replacements must run before language detection and tokenizing so that
+				// umlaut words come out whole.
+				this.originalText = this.originalText.Replace("Ã¼", "ü");
+				this.originalText = this.originalText.Replace("Ã¶", "ö");
+				this.originalText = this.originalText.Replace("Ã¤", "ä");
+				this.originalText = this.originalText.Replace("Ãœ", "Ü");
+				this.originalText = this.originalText.Replace("Ã–", "Ö");
+				this.originalText = this.originalText.Replace("Ã„", "Ä");
+				this.originalText = this.originalText.Replace("ÃŸ", "ß");
+				// The demo cap is applied before detection, so the demo edition analyses only the
+				// first 10000 characters.
+				if (this.demoversion && this.originalText.Length > 10000)
+				{
+					this.originalText = this.originalText.Substring(0, 10000);
+				}
+				this.sprachErkenner();
+				if (this.englishDoc)
+				{
+					this.tokenizingAndTagging(true);
+				}
+				if (this.germanDoc)
+				{
+					this.tokenizingAndTagging(false);
+				}
+				// Texts under 50 characters yield no tokens. This runs after tokenizing, because
+				// POSObjekt is only created there.
+				if (this.originalText.Length < 50)
+				{
+					this.POSObjekt.tokenList.Clear();
+				}
+			}
+		}
+
+		/// <summary>
+		/// both=true also tags parts of speech (English only). German is tokenized only, so tagList
+		/// is read only for English documents.
+		/// </summary>
+		public void tokenizingAndTagging(bool both)
+		{
+			System.Text.StringBuilder stringBuilder = new System.Text.StringBuilder();
+			this.POSObjekt = new POSTagging.POSTagging(this.homePath);
+			// Line breaks are swapped for a marker word so the tokenizer keeps them as tokens.
+			// Spaces around it keep it separate from neighbouring words. The loop below turns it
+			// back into "\r\n".
+			this.originalText = this.originalText.Replace("\r\n", " tv121 ");
+			// The various quote characters are unified into '"' so each one becomes a single
+			// punctuation token.
+			this.originalText = this.originalText.Replace('»', '"');
+			this.originalText = this.originalText.Replace('«', '"');
+			this.originalText = this.originalText.Replace('\0', ' ');
+			this.originalText = this.originalText.Replace('“', '"');
+			this.originalText = this.originalText.Replace('„', '"');
+			if (both)
+			{
+				this.POSObjekt.tokenizingAndTagging(ref this.originalText);
+			}
+			else
+			{
+				this.POSObjekt.tokenizing(ref this.originalText);
+			}
+			this.originalText = "";
+			for (int i = 0; i < this.POSObjekt.tokenList.Count; i++)
+			{
+				if (this.POSObjekt.tokenList[i] == "tv121")
+				{
+					this.POSObjekt.tokenList[i] = "\r\n";
+				}
+				stringBuilder.Append(this.POSObjekt.tokenList[i]);
+				// Rebuilds the text with single spaces, except before '.', ',' and ';', which
+				// attach to the previous token.
+				if (i < this.POSObjekt.tokenList.Count - 1 && this.POSObjekt.tokenList[i + 1] != "." && this.POSObjekt.tokenList[i + 1] != "," && this.POSObjekt.tokenList[i + 1] != ";")
+				{
+					stringBuilder.Append(" ");
+				}
+			}
+			this.originalText = stringBuilder.ToString();
+		}
+
+		public string stemming(string text)
+		{
+			if (text == "")
+			{
+				return text;
+			}
+			if (this.englishDoc)
+			{
+				return this.englishStemmer.stemming(text);
+			}
+			if (this.germanDoc)
+			{
+				return GermanStemmer.stemming(text);
+			}
+			// Reached only if neither language flag is set. sprachErkenner always sets one of
+			// them.
+			return "ERROR";
+		}
+
+		public int stopWordListLength()
+		{
+			if (this.englishDoc)
+			{
+				return EnglishStopwords.englishStopWordArray.Length;
+			}
+			if (this.germanDoc)
+			{
+				return GermanStopwords.germanStopWordArray.Length;
+			}
+			return 0;
+		}
+
+		public string stopWord(int pos)
+		{
+			if (this.englishDoc)
+			{
+				return EnglishStopwords.englishStopWordArray[pos];
+			}
+			if (this.germanDoc)
+			{
+				return GermanStopwords.germanStopWordArray[pos];
+			}
+			return "";
+		}
+
+		/// <summary>
+		/// True for one-character punctuation and whitespace tokens and for "\r\n". These tokens
+		/// get stemIndex -1 and never reach stemFeld.
+		/// </summary>
+		private bool is_sonderzeichen(string s)
+		{
+			if (s == ".")
+			{
+				return true;
+			}
+			if (s == ",")
+			{
+				return true;
+			}
+			if (s == "´")
+			{
+				return true;
+			}
+			if (s == ";")
+			{
+				return true;
+			}
+			if (s == "-")
+			{
+				return true;
+			}
+			if (s == ":")
+			{
+				return true;
+			}
+			if (s == "?")
+			{
+				return true;
+			}
+			if (s == "!")
+			{
+				return true;
+			}
+			if (s == "(")
+			{
+				return true;
+			}
+			if (s == ")")
+			{
+				return true;
+			}
+			if (s == "[")
+			{
+				return true;
+			}
+			if (s == "]")
+			{
+				return true;
+			}
+			if (s == "{")
+			{
+				return true;
+			}
+			if (s == "}")
+			{
+				return true;
+			}
+			if (s == "&")
+			{
+				return true;
+			}
+			if (s == "%")
+			{
+				return true;
+			}
+			if (s == "$")
+			{
+				return true;
+			}
+			if (s == "§")
+			{
+				return true;
+			}
+			if (s == "=")
+			{
+				return true;
+			}
+			if (s == "/")
+			{
+				return true;
+			}
+			if (s == "\\")
+			{
+				return true;
+			}
+			if (s == '"'.ToString())
+			{
+				return true;
+			}
+			if (s == "+")
+			{
+				return true;
+			}
+			if (s == "´")
+			{
+				return true;
+			}
+			if (s == "_")
+			{
+				return true;
+			}
+			if (s == "*")
+			{
+				return true;
+			}
+			if (s == "#")
+			{
+				return true;
+			}
+			if (s == "<")
+			{
+				return true;
+			}
+			if (s == "|")
+			{
+				return true;
+			}
+			if (s == ">")
+			{
+				return true;
+			}
+			if (s == '\t'.ToString())
+			{
+				return true;
+			}
+			if (s == '\n'.ToString())
+			{
+				return true;
+			}
+			if (s == '\r'.ToString())
+			{
+				return true;
+			}
+			return s == "\r\n";
+		}
+
+		private void del_sonderzeichen(ref string s)
+		{
+			s = s.Replace('.', ' ');
+			s = s.Replace(',', ' ');
+			s = s.Replace('´', ' ');
+			s = s.Replace(';', ' ');
+			s = s.Replace('-', ' ');
+			s = s.Replace(':', ' ');
+			s = s.Replace('?', ' ');
+			s = s.Replace('!', ' ');
+			s = s.Replace('(', ' ');
+			s = s.Replace(')', ' ');
+			s = s.Replace('[', ' ');
+			s = s.Replace(']', ' ');
+			s = s.Replace('{', ' ');
+			s = s.Replace('}', ' ');
+			s = s.Replace('&', ' ');
+			s = s.Replace('%', ' ');
+			s = s.Replace('$', ' ');
+			s = s.Replace('§', ' ');
+			s = s.Replace('=', ' ');
+			s = s.Replace('/', ' ');
+			s = s.Replace('\\', ' ');
+			s = s.Replace('"', ' ');
+			s = s.Replace("'", " ");
+			s = s.Replace('+', ' ');
+			s = s.Replace('"', ' ');
+			s = s.Replace('"', ' ');
+			s = s.Replace('´', ' ');
+			s = s.Replace('_', ' ');
+			s = s.Replace('*', ' ');
+			s = s.Replace('#', ' ');
+			s = s.Replace('<', ' ');
+			s = s.Replace('|', ' ');
+			s = s.Replace('>', ' ');
+			s = s.Replace('»', ' ');
+			s = s.Replace('«', ' ');
+			s = s.Replace('\t', ' ');
+			s = s.Replace('\n', ' ');
+			s = s.Replace('\r', ' ');
+			s = s.Replace('0', ' ');
+			s = s.Replace('1', ' ');
+			s = s.Replace('2', ' ');
+			s = s.Replace('3', ' ');
+			s = s.Replace('4', ' ');
+			s = s.Replace('5', ' ');
+			s = s.Replace('6', ' ');
+			s = s.Replace('7', ' ');
+			s = s.Replace('8', ' ');
+			s = s.Replace('9', ' ');
+		}
+
+		/// <summary>
+		/// Collapses runs of spaces in shrinking steps. For example, a run of 5 becomes 1 + 1 at
+		/// the four-space step, then 1 at the two-space step.
+		/// </summary>
+		public void del_spaces(ref string s)
+		{
+			s = s.Trim();
+			while (s.Contains("                                                                "))
+			{
+				s = s.Replace("                                                                ", " ");
+			}
+			s = s.Replace("                                ", " ");
+			s = s.Replace("                ", " ");
+			s = s.Replace("        ", " ");
+			s = s.Replace("    ", " ");
+			s = s.Replace("   ", " ");
+			s = s.Replace("  ", " ");
+		}
+
+		/// <summary>
+		/// Binary search that requires stemFeld to be sorted by stem with the same CompareTo used
+		/// here. Both ends are tested each round, and the search stops once they are adjacent. It
+		/// returns -1 if the stem is not found or the list is empty.
+		/// </summary>
+		public int getStemIndexFromWort(string w)
+		{
+			string testStem = this.stemming(w);
+			int num = 0;
+			int num2 = this.stemFeld.Count - 1;
+			while (this.stemFeld.Count > 0)
+			{
+				if (this.stemFeld[num].stem == testStem)
+				{
+					return this.stemFeld[num].stemIndex;
+				}
+				if (this.stemFeld[num2].stem == testStem)
+				{
+					return this.stemFeld[num2].stemIndex;
+				}
+				if (num2 - num <= 1)
+				{
+					break;
+				}
+				int num3 = (num + num2) / 2;
+				if (this.stemFeld[num3].stem.CompareTo(testStem) < 0)
+				{
+					num = num3;
+				}
+				else
+				{
+					num2 = num3;
+				}
+			}
+			return -1;
+		}
+
+		/// <summary>
+		/// Requires tokenizingAndTagging to have run. Appends to textFeld and stemFeld without
+		/// clearing them first.
+		/// </summary>
+		public void schreibeTextfeld()
+		{
+			int num = 0;
+			for (int i = 0; i < this.POSObjekt.tokenList.Count; i++)
+			{
+				StrukturiertesTextFeld.TextFeldElement textFeldElement = new StrukturiertesTextFeld.TextFeldElement();
+				// A character offset in the rebuilt text. Each token advances it by its length
+				// plus one, and by one less for "\r\n" and for '.', ',', ';'. For example, "Hi" is
+				// at 0 and a following "." is at 3.
+				textFeldElement.position = num;
+				textFeldElement.wort = this.POSObjekt.tokenList[i];
+				if (this.is_sonderzeichen(this.POSObjekt.tokenList[i]))
+				{
+					textFeldElement.stemIndex = -1;
+				}
+				else
+				{
+					// 1 only marks the token as a stem candidate. Real indices are assigned later.
+					textFeldElement.stemIndex = 1;
+				}
+				if (this.englishDoc)
+				{
+					textFeldElement.tag = this.POSObjekt.tagList[i];
+				}
+				else
+				{
+					textFeldElement.tag = "";
+				}
+				this.textFeld.Add(textFeldElement);
+				num += this.POSObjekt.tokenList[i].Length + 1;
+				if (this.POSObjekt.tokenList[i] == "\r\n" || this.POSObjekt.tokenList[i] == "." || this.POSObjekt.tokenList[i] == "," || this.POSObjekt.tokenList[i] == ";")
+				{
+					num--;
+				}
+			}
+			// Sorting by word puts equal words next to each other. This is needed for the stopword
+			// merge and for the stem grouping.
+			IComparer<StrukturiertesTextFeld.TextFeldElement> comparer = new StrukturiertesTextFeld.TextFeldComparer_Word();
+			this.textFeld.Sort(comparer);
+			int num2 = 0;
+			int num3 = 0;
+			// A merge walk over two sorted lists. It only works if the stopword arrays are sorted
+			// ascending in the same order that lowercase CompareTo uses here. Punctuation tokens
+			// are skipped.
+			while (num2 < this.stopWordListLength() && num3 < this.textFeld.Count)
+			{
+				if (this.textFeld[num3].stemIndex > -1)
+				{
+					if (this.textFeld[num3].wort.ToLower().CompareTo(this.stopWord(num2)) < 0)
+					{
+						num3++;
+					}
+					else if (this.textFeld[num3].wort.ToLower().CompareTo(this.stopWord(num2)) > 0)
+					{
+						num2++;
+					}
+					else if (this.textFeld[num3].wort.ToLower().CompareTo(this.stopWord(num2)) == 0)
+					{
+						this.textFeld[num3].setStemIndex(-2);
+						num3++;
+					}
+				}
+				else
+				{
+					num3++;
+				}
+			}
+			// The starting values only have to differ from each other so that the first word
+			// always opens a new stem.
+			string text = "1";
+			string text2 = "2";
+			string text3 = "1";
+			string text4 = "2";
+			int num4 = -1;
+			foreach (StrukturiertesTextFeld.TextFeldElement textFeldElement2 in this.textFeld)
+			{
+				if (textFeldElement2.stemIndex >= 0)
+				{
+					text = textFeldElement2.wort;
+					// Repeats of the same word reuse the current stem without stemming it again.
+					if (text.CompareTo(text2) != 0)
+					{
+						text3 = this.stemming(text);
+						if (text3.CompareTo(text4) != 0)
+						{
+							num4++;
+							StrukturiertesTextFeld.StemFeldElement stemFeldElement = new StrukturiertesTextFeld.StemFeldElement();
+							stemFeldElement.stem = text3;
+							stemFeldElement.stemIndex = num4;
+							stemFeldElement.tag = textFeldElement2.tag;
+							this.stemFeld.Add(stemFeldElement);
+						}
+						text4 = text3;
+					}
+					// Every candidate word adds its position and spelling to the most recently
+					// created stem.
+					this.stemFeld[this.stemFeld.Count - 1].stemPositionen.Add(textFeldElement2.position);
+					this.stemFeld[this.stemFeld.Count - 1].worte.Add(text);
+					text2 = text;
+				}
+			}
+			// Different words with the same stem can be non-adjacent after the word sort and then
+			// produce duplicate entries. Sorting by stem brings the duplicates together for the
+			// merge below.
+			IComparer<StrukturiertesTextFeld.StemFeldElement> comparer2 = new StrukturiertesTextFeld.StemFeldComparer_Stem();
+			this.stemFeld.Sort(comparer2);
+			// Walks backwards so that RemoveAt never shifts an entry that has not been visited
+			// yet.
+			for (int j = this.stemFeld.Count - 1; j > 0; j--)
+			{
+				if (this.stemFeld[j].stem.CompareTo(this.stemFeld[j - 1].stem) == 0)
+				{
+					this.stemFeld[j - 1].stemPositionen.AddRange(this.stemFeld[j].stemPositionen);
+					this.stemFeld[j - 1].worte.AddRange(this.stemFeld[j].worte);
+					this.stemFeld.RemoveAt(j);
+				}
+			}
+			// Indices are renumbered after the merge so that stemIndex equals the list position.
+			for (int k = 0; k < this.stemFeld.Count; k++)
+			{
+				this.stemFeld[k].stemIndex = k;
+			}
+			if (this.textFeld.Count > 0 && this.stemFeld.Count > 0)
+			{
+				this.textFeld[0].setStemIndex(this.getStemIndexFromWort(this.textFeld[0].wort));
+				for (int l = 1; l < this.textFeld.Count; l++)
+				{
+					if (this.textFeld[l].stemIndex >= 0)
+					{
+						// Equal words are adjacent, so a repeat copies the previous index instead
+						// of searching again.
+						if (this.textFeld[l].wort.CompareTo(this.textFeld[l - 1].wort) == 0)
+						{
+							this.textFeld[l].setStemIndex(this.textFeld[l - 1].stemIndex);
+						}
+						else
+						{
+							this.textFeld[l].setStemIndex(this.getStemIndexFromWort(this.textFeld[l].wort));
+						}
+					}
+				}
+			}
+			string text5 = "";
+			string text6 = "";
+			List<string> list = new List<string>();
+			int num5 = 0;
+			int num6 = 0;
+			using (List<StrukturiertesTextFeld.StemFeldElement>.Enumerator enumerator2 = this.stemFeld.GetEnumerator())
+			{
+				while (enumerator2.MoveNext())
+				{
+					StrukturiertesTextFeld.StemFeldElement current = enumerator2.Current;
+					if (current.anzahlVorkommen() >= 1)
+					{
+						// Sorting groups identical spellings so their runs can be counted. The
+						// winner is moved to the front and the remaining list holds each spelling
+						// once.
+						current.worte.Sort();
+						text5 = current.worte[0];
+						text6 = current.worte[0];
+						num5 = 0;
+						num6 = 0;
+						list.RemoveRange(0, list.Count);
+						list.Add(text5);
+						foreach (string current2 in current.worte)
+						{
+							if (current2.Equals(text5))
+							{
+								num5++;
+							}
+							else
+							{
+								if (num5 > num6)
+								{
+									num6 = num5;
+									text6 = text5;
+								}
+								list.Add(current2);
+								text5 = current2;
+								num5 = 1;
+							}
+						}
+						list.RemoveAt(list.LastIndexOf(text6));
+						list.Insert(0, text6);
+						current.worte.RemoveRange(0, current.worte.Count);
+						current.worte.AddRange(list);
+						// In German documents, a stem whose leading spelling starts with a capital
+						// letter is tagged as a noun.
+						if (this.germanDoc && current.worte[0].Substring(0, 1).ToUpper() == current.worte[0].Substring(0, 1))
+						{
+							current.tag = "NN";
+						}
+						current.stemPositionen.Sort();
+					}
+				}
+			}
+			// Restores text order, because every lookup above worked on the word-sorted list.
+			IComparer<StrukturiertesTextFeld.TextFeldElement> comparer3 = new StrukturiertesTextFeld.TextFeldComparer_Position();
+			this.textFeld.Sort(comparer3);
+		}
+	}
+}
