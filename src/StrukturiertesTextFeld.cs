@@ -780,7 +780,10 @@ namespace WordCloudExplorer
 			}
 			if (this.textFeld.Count > 0 && this.stemFeld.Count > 0)
 			{
-				this.textFeld[0].setStemIndex(this.getStemIndexFromWort(this.textFeld[0].wort));
+				if (this.textFeld[0].stemIndex >= 0)
+				{
+					this.textFeld[0].setStemIndex(this.getStemIndexFromWort(this.textFeld[0].wort));
+				}
 				for (int l = 1; l < this.textFeld.Count; l++)
 				{
 					if (this.textFeld[l].stemIndex >= 0)
@@ -837,6 +840,11 @@ namespace WordCloudExplorer
 								text5 = current2;
 								num5 = 1;
 							}
+						}
+						// The last run has no following spelling to end it, so it is compared here.
+						if (num5 > num6)
+						{
+							text6 = text5;
 						}
 						list.RemoveAt(list.LastIndexOf(text6));
 						list.Insert(0, text6);
