@@ -1,6 +1,6 @@
 // Stand-in for the SharpEntropy maximum-entropy library, which no registry here serves.
-// It holds only what POSTagging.cs calls: the model reader and the model keep the file name
-// they are given, and no model file is read.
+// It holds only what POSTagging.cs calls: the model reader keeps the file name it is given,
+// the model keeps its reader, and no model file is read.
 using System;
 
 namespace SharpEntropy.IO
