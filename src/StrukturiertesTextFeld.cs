@@ -723,12 +723,12 @@ namespace WordCloudExplorer
 					num3++;
 				}
 			}
-			// The starting values only have to differ from each other so that the first word
-			// always opens a new stem.
+			// The previous word and stem start as null, which no word or stem equals, so that the
+			// first word always opens a new stem.
 			string text = "1";
-			string text2 = "2";
+			string text2 = null;
 			string text3 = "1";
-			string text4 = "2";
+			string text4 = null;
 			int num4 = -1;
 			foreach (StrukturiertesTextFeld.TextFeldElement textFeldElement2 in this.textFeld)
 			{

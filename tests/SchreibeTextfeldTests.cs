@@ -57,6 +57,14 @@ namespace WordCloudExplorer.Tests
         }
 
         [Fact]
+        public void NumberTwoFirstInWordOrderOpensItsOwnStem()
+        {
+            StrukturiertesTextFeld feld = Schreiben("2 cats sat on the mat and the dogs ran after the cats today.");
+
+            Assert.Equal("2", feld.stemFeld[feld.textFeld[0].stemIndex].worte[0]);
+        }
+
+        [Fact]
         public void GermanStemWithCapitalisedSpellingIsTaggedAsNoun()
         {
             StrukturiertesTextFeld feld = Schreiben("Der Hund und die Katzen spielen im Garten, aber der Hund hat keine Zeit.");

@@ -75,11 +75,13 @@ namespace WordCloudExplorer.POSTagging
                             }
                             else
                             {
-                                // The '"' token is added here, before the word itself is added
-                                // below.
+                                // The word and its tag are added here, so that the '"' token
+                                // added below follows it.
                                 toklist[i] = toklist[i].Substring(0, toklist[i].Length - 1);
-                                tokenList.Add('"'.ToString());
-                                tagList.Add('"'.ToString());
+                                tokenList.Add(toklist[i]);
+                                tagList.Add(taglist[i]);
+                                toklist[i] = '"'.ToString();
+                                taglist[i] = '"'.ToString();
                             }
                         }
                     }
@@ -123,7 +125,8 @@ namespace WordCloudExplorer.POSTagging
                             else
                             {
                                 toklist[i] = toklist[i].Substring(0, toklist[i].Length - 1);
-                                tokenList.Add('"'.ToString());
+                                tokenList.Add(toklist[i]);
+                                toklist[i] = '"'.ToString();
                             }
                         }
                     }
