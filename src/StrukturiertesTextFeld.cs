@@ -135,8 +135,8 @@ namespace WordCloudExplorer
 		/// </summary>
 		public void sprachErkenner()
 		{
-			int num = 0;
-			int num2 = 0;
+			int englishCount = 0;
+			int germanCount = 0;
 			string text = "";
 			if (this.originalText.Length > 1700)
 			{
@@ -150,109 +150,109 @@ namespace WordCloudExplorer
 			// punctuation or a line break, is not counted.
 			if (text.Contains(" the "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" and "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" a "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" if "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" like "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" to "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" too "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" or "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" but "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" have "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" has "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" is "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" was "))
 			{
-				num++;
+				englishCount++;
 			}
 			if (text.Contains(" der "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" die "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" das "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" und "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" ein "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" sonst "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" wenn "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" wie "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" zu "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" aber "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" hat "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" haben "))
 			{
-				num2++;
+				germanCount++;
 			}
 			if (text.Contains(" kann "))
 			{
-				num2++;
+				germanCount++;
 			}
-			if (num > num2)
+			if (englishCount > germanCount)
 			{
 				this.englishDoc = true;
 				this.germanDoc = false;
@@ -273,12 +273,12 @@ namespace WordCloudExplorer
 			{
 				// The buffer is sized by byte length, which is at least the character count for
 				// the usual encodings. Unused slots stay '\0' and become spaces during tokenizing.
-				char[] array = new char[fileInfo.Length];
+				char[] buffer = new char[fileInfo.Length];
 				using (StreamReader streamReader = new StreamReader(filepath, encoding))
 				{
-					streamReader.ReadBlock(array, 0, (int)fileInfo.Length);
+					streamReader.ReadBlock(buffer, 0, (int)fileInfo.Length);
 					streamReader.Close();
-					this.originalText = new string(array);
+					this.originalText = new string(buffer);
 				}
 				// These replacements must run before language detection and tokenizing so that
 				// umlaut words come out whole.
@@ -623,30 +623,30 @@ namespace WordCloudExplorer
 		public int getStemIndexFromWort(string w)
 		{
 			string testStem = this.stemming(w);
-			int num = 0;
-			int num2 = this.stemFeld.Count - 1;
+			int low = 0;
+			int high = this.stemFeld.Count - 1;
 			while (this.stemFeld.Count > 0)
 			{
-				if (this.stemFeld[num].stem == testStem)
+				if (this.stemFeld[low].stem == testStem)
 				{
-					return this.stemFeld[num].stemIndex;
+					return this.stemFeld[low].stemIndex;
 				}
-				if (this.stemFeld[num2].stem == testStem)
+				if (this.stemFeld[high].stem == testStem)
 				{
-					return this.stemFeld[num2].stemIndex;
+					return this.stemFeld[high].stemIndex;
 				}
-				if (num2 - num <= 1)
+				if (high - low <= 1)
 				{
 					break;
 				}
-				int num3 = (num + num2) / 2;
-				if (this.stemFeld[num3].stem.CompareTo(testStem) < 0)
+				int middle = (low + high) / 2;
+				if (this.stemFeld[middle].stem.CompareTo(testStem) < 0)
 				{
-					num = num3;
+					low = middle;
 				}
 				else
 				{
-					num2 = num3;
+					high = middle;
 				}
 			}
 			return -1;
