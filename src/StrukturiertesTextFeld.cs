@@ -658,14 +658,14 @@ namespace WordCloudExplorer
 		/// </summary>
 		public void schreibeTextfeld()
 		{
-			int num = 0;
+			int position = 0;
 			for (int i = 0; i < this.POSObjekt.tokenList.Count; i++)
 			{
 				StrukturiertesTextFeld.TextFeldElement textFeldElement = new StrukturiertesTextFeld.TextFeldElement();
 				// A character offset in the rebuilt text. Each token advances it by its length
 				// plus one, and by one less for "\r\n" and for '.', ',', ';'. For example, "Hi" is
 				// at 0 and a following "." is at 3.
-				textFeldElement.position = num;
+				textFeldElement.position = position;
 				textFeldElement.wort = this.POSObjekt.tokenList[i];
 				if (this.is_sonderzeichen(this.POSObjekt.tokenList[i]))
 				{
@@ -685,83 +685,81 @@ namespace WordCloudExplorer
 					textFeldElement.tag = "";
 				}
 				this.textFeld.Add(textFeldElement);
-				num += this.POSObjekt.tokenList[i].Length + 1;
+				position += this.POSObjekt.tokenList[i].Length + 1;
 				if (this.POSObjekt.tokenList[i] == "\r\n" || this.POSObjekt.tokenList[i] == "." || this.POSObjekt.tokenList[i] == "," || this.POSObjekt.tokenList[i] == ";")
 				{
-					num--;
+					position--;
 				}
 			}
 			// Sorting by word puts equal words next to each other. This is needed for the stopword
 			// merge and for the stem grouping.
-			IComparer<StrukturiertesTextFeld.TextFeldElement> comparer = new StrukturiertesTextFeld.TextFeldComparer_Word();
-			this.textFeld.Sort(comparer);
-			int num2 = 0;
-			int num3 = 0;
+			this.textFeld.Sort(new StrukturiertesTextFeld.TextFeldComparer_Word());
+			int stopWordIndex = 0;
+			int textIndex = 0;
 			// A merge walk over two sorted lists. It only works if the stopword arrays are sorted
 			// ascending in the same order that lowercase CompareTo uses here. Punctuation tokens
 			// are skipped.
-			while (num2 < this.stopWordListLength() && num3 < this.textFeld.Count)
+			while (stopWordIndex < this.stopWordListLength() && textIndex < this.textFeld.Count)
 			{
-				if (this.textFeld[num3].stemIndex > -1)
+				if (this.textFeld[textIndex].stemIndex > -1)
 				{
-					if (this.textFeld[num3].wort.ToLower().CompareTo(this.stopWord(num2)) < 0)
+					if (this.textFeld[textIndex].wort.ToLower().CompareTo(this.stopWord(stopWordIndex)) < 0)
 					{
-						num3++;
+						textIndex++;
 					}
-					else if (this.textFeld[num3].wort.ToLower().CompareTo(this.stopWord(num2)) > 0)
+					else if (this.textFeld[textIndex].wort.ToLower().CompareTo(this.stopWord(stopWordIndex)) > 0)
 					{
-						num2++;
+						stopWordIndex++;
 					}
-					else if (this.textFeld[num3].wort.ToLower().CompareTo(this.stopWord(num2)) == 0)
+					else if (this.textFeld[textIndex].wort.ToLower().CompareTo(this.stopWord(stopWordIndex)) == 0)
 					{
-						this.textFeld[num3].setStemIndex(-2);
-						num3++;
+						this.textFeld[textIndex].setStemIndex(-2);
+						textIndex++;
 					}
 				}
 				else
 				{
-					num3++;
+					textIndex++;
 				}
 			}
 			// The previous word and stem start as null, which no word or stem equals, so that the
 			// first word always opens a new stem.
-			string text = "1";
-			string text2 = null;
-			string text3 = "1";
-			string text4 = null;
-			int num4 = -1;
-			foreach (StrukturiertesTextFeld.TextFeldElement textFeldElement2 in this.textFeld)
+			string word = "1";
+			string previousWord = null;
+			string stem = "1";
+			string previousStem = null;
+			int stemIndex = -1;
+			foreach (StrukturiertesTextFeld.TextFeldElement textFeldElement in this.textFeld)
 			{
-				if (textFeldElement2.stemIndex >= 0)
+				if (textFeldElement.stemIndex >= 0)
 				{
-					text = textFeldElement2.wort;
+					word = textFeldElement.wort;
 					// Repeats of the same word reuse the current stem without stemming it again.
-					if (text.CompareTo(text2) != 0)
+					if (word.CompareTo(previousWord) != 0)
 					{
-						text3 = this.stemming(text);
-						if (text3.CompareTo(text4) != 0)
+						stem = this.stemming(word);
+						if (stem.CompareTo(previousStem) != 0)
 						{
-							num4++;
+							stemIndex++;
 							StrukturiertesTextFeld.StemFeldElement stemFeldElement = new StrukturiertesTextFeld.StemFeldElement();
-							stemFeldElement.stem = text3;
-							stemFeldElement.stemIndex = num4;
-							stemFeldElement.tag = textFeldElement2.tag;
+							stemFeldElement.stem = stem;
+							stemFeldElement.stemIndex = stemIndex;
+							stemFeldElement.tag = textFeldElement.tag;
 							this.stemFeld.Add(stemFeldElement);
 						}
-						text4 = text3;
+						previousStem = stem;
 					}
 					// Every candidate word adds its position and spelling to the most recently
 					// created stem.
-					this.stemFeld[this.stemFeld.Count - 1].stemPositionen.Add(textFeldElement2.position);
-					this.stemFeld[this.stemFeld.Count - 1].worte.Add(text);
-					text2 = text;
+					this.stemFeld[this.stemFeld.Count - 1].stemPositionen.Add(textFeldElement.position);
+					this.stemFeld[this.stemFeld.Count - 1].worte.Add(word);
+					previousWord = word;
 				}
 			}
 			// Different words with the same stem can be non-adjacent after the word sort and then
 			// produce duplicate entries. Sorting by stem brings the duplicates together for the
 			// merge below.
-			IComparer<StrukturiertesTextFeld.StemFeldElement> comparer2 = new StrukturiertesTextFeld.StemFeldComparer_Stem();
-			this.stemFeld.Sort(comparer2);
+			this.stemFeld.Sort(new StrukturiertesTextFeld.StemFeldComparer_Stem());
 			// Walks backwards so that RemoveAt never shifts an entry that has not been visited
 			// yet.
 			for (int j = this.stemFeld.Count - 1; j > 0; j--)
@@ -801,68 +799,63 @@ namespace WordCloudExplorer
 					}
 				}
 			}
-			string text5 = "";
-			string text6 = "";
-			List<string> list = new List<string>();
-			int num5 = 0;
-			int num6 = 0;
-			using (List<StrukturiertesTextFeld.StemFeldElement>.Enumerator enumerator2 = this.stemFeld.GetEnumerator())
+			string runSpelling = "";
+			string mostFrequentSpelling = "";
+			List<string> spellings = new List<string>();
+			int runLength = 0;
+			int longestRun = 0;
+			foreach (StrukturiertesTextFeld.StemFeldElement stemFeldElement in this.stemFeld)
 			{
-				while (enumerator2.MoveNext())
+				if (stemFeldElement.anzahlVorkommen() >= 1)
 				{
-					StrukturiertesTextFeld.StemFeldElement current = enumerator2.Current;
-					if (current.anzahlVorkommen() >= 1)
+					// Sorting groups identical spellings so their runs can be counted. The
+					// winner is moved to the front and the remaining list holds each spelling
+					// once.
+					stemFeldElement.worte.Sort();
+					runSpelling = stemFeldElement.worte[0];
+					mostFrequentSpelling = stemFeldElement.worte[0];
+					runLength = 0;
+					longestRun = 0;
+					spellings.RemoveRange(0, spellings.Count);
+					spellings.Add(runSpelling);
+					foreach (string spelling in stemFeldElement.worte)
 					{
-						// Sorting groups identical spellings so their runs can be counted. The
-						// winner is moved to the front and the remaining list holds each spelling
-						// once.
-						current.worte.Sort();
-						text5 = current.worte[0];
-						text6 = current.worte[0];
-						num5 = 0;
-						num6 = 0;
-						list.RemoveRange(0, list.Count);
-						list.Add(text5);
-						foreach (string current2 in current.worte)
+						if (spelling.Equals(runSpelling))
 						{
-							if (current2.Equals(text5))
+							runLength++;
+						}
+						else
+						{
+							if (runLength > longestRun)
 							{
-								num5++;
+								longestRun = runLength;
+								mostFrequentSpelling = runSpelling;
 							}
-							else
-							{
-								if (num5 > num6)
-								{
-									num6 = num5;
-									text6 = text5;
-								}
-								list.Add(current2);
-								text5 = current2;
-								num5 = 1;
-							}
+							spellings.Add(spelling);
+							runSpelling = spelling;
+							runLength = 1;
 						}
-						// The last run has no following spelling to end it, so it is compared here.
-						if (num5 > num6)
-						{
-							text6 = text5;
-						}
-						list.RemoveAt(list.LastIndexOf(text6));
-						list.Insert(0, text6);
-						current.worte.RemoveRange(0, current.worte.Count);
-						current.worte.AddRange(list);
-						// In German documents, a stem whose leading spelling starts with a capital
-						// letter is tagged as a noun.
-						if (this.germanDoc && current.worte[0].Substring(0, 1).ToUpper() == current.worte[0].Substring(0, 1))
-						{
-							current.tag = "NN";
-						}
-						current.stemPositionen.Sort();
 					}
+					// The last run has no following spelling to end it, so it is compared here.
+					if (runLength > longestRun)
+					{
+						mostFrequentSpelling = runSpelling;
+					}
+					spellings.RemoveAt(spellings.LastIndexOf(mostFrequentSpelling));
+					spellings.Insert(0, mostFrequentSpelling);
+					stemFeldElement.worte.RemoveRange(0, stemFeldElement.worte.Count);
+					stemFeldElement.worte.AddRange(spellings);
+					// In German documents, a stem whose leading spelling starts with a capital
+					// letter is tagged as a noun.
+					if (this.germanDoc && stemFeldElement.worte[0].Substring(0, 1).ToUpper() == stemFeldElement.worte[0].Substring(0, 1))
+					{
+						stemFeldElement.tag = "NN";
+					}
+					stemFeldElement.stemPositionen.Sort();
 				}
 			}
 			// Restores text order, because every lookup above worked on the word-sorted list.
-			IComparer<StrukturiertesTextFeld.TextFeldElement> comparer3 = new StrukturiertesTextFeld.TextFeldComparer_Position();
-			this.textFeld.Sort(comparer3);
+			this.textFeld.Sort(new StrukturiertesTextFeld.TextFeldComparer_Position());
 		}
 	}
 }
