@@ -20,8 +20,8 @@ namespace WordCloudExplorer
 		public bool germanDoc;
 		private POSTagging.POSTagging POSObjekt;
 		public string originalText = "";
-		public List<StrukturiertesTextFeld.StemFeldElement> stemFeld = new List<StrukturiertesTextFeld.StemFeldElement>();
-		public List<StrukturiertesTextFeld.TextFeldElement> textFeld = new List<StrukturiertesTextFeld.TextFeldElement>();
+		public List<StemFeldElement> stemFeld = new List<StemFeldElement>();
+		public List<TextFeldElement> textFeld = new List<TextFeldElement>();
 		/// <summary>
 		/// One stem with every position where a word of that stem occurs. After schreibeTextfeld,
 		/// worte[0] is the spelling chosen as most frequent.
@@ -46,9 +46,9 @@ namespace WordCloudExplorer
 				return this.stemPositionen.Count;
 			}
 		}
-		private class StemFeldComparer_StemIndex : IComparer<StrukturiertesTextFeld.StemFeldElement>
+		private class StemFeldComparer_StemIndex : IComparer<StemFeldElement>
 		{
-			public int Compare(StrukturiertesTextFeld.StemFeldElement x, StrukturiertesTextFeld.StemFeldElement y)
+			public int Compare(StemFeldElement x, StemFeldElement y)
 			{
 				if (x.stemIndex < y.stemIndex)
 				{
@@ -61,9 +61,9 @@ namespace WordCloudExplorer
 				return 0;
 			}
 		}
-		private class StemFeldComparer_Stem : IComparer<StrukturiertesTextFeld.StemFeldElement>
+		private class StemFeldComparer_Stem : IComparer<StemFeldElement>
 		{
-			public int Compare(StrukturiertesTextFeld.StemFeldElement x, StrukturiertesTextFeld.StemFeldElement y)
+			public int Compare(StemFeldElement x, StemFeldElement y)
 			{
 				return x.stem.CompareTo(y.stem);
 			}
@@ -83,9 +83,9 @@ namespace WordCloudExplorer
 				this.stemIndex = x;
 			}
 		}
-		private class TextFeldComparer_Position : IComparer<StrukturiertesTextFeld.TextFeldElement>
+		private class TextFeldComparer_Position : IComparer<TextFeldElement>
 		{
-			public int Compare(StrukturiertesTextFeld.TextFeldElement x, StrukturiertesTextFeld.TextFeldElement y)
+			public int Compare(TextFeldElement x, TextFeldElement y)
 			{
 				if (x.position < y.position)
 				{
@@ -98,16 +98,16 @@ namespace WordCloudExplorer
 				return 0;
 			}
 		}
-		private class TextFeldComparer_Word : IComparer<StrukturiertesTextFeld.TextFeldElement>
+		private class TextFeldComparer_Word : IComparer<TextFeldElement>
 		{
-			public int Compare(StrukturiertesTextFeld.TextFeldElement x, StrukturiertesTextFeld.TextFeldElement y)
+			public int Compare(TextFeldElement x, TextFeldElement y)
 			{
 				return x.wort.CompareTo(y.wort);
 			}
 		}
-		private class TextFeldComparer_StemIndex : IComparer<StrukturiertesTextFeld.TextFeldElement>
+		private class TextFeldComparer_StemIndex : IComparer<TextFeldElement>
 		{
-			public int Compare(StrukturiertesTextFeld.TextFeldElement x, StrukturiertesTextFeld.TextFeldElement y)
+			public int Compare(TextFeldElement x, TextFeldElement y)
 			{
 				if (x.stemIndex < y.stemIndex)
 				{
@@ -661,7 +661,7 @@ namespace WordCloudExplorer
 			int position = 0;
 			for (int i = 0; i < this.POSObjekt.tokenList.Count; i++)
 			{
-				StrukturiertesTextFeld.TextFeldElement textFeldElement = new StrukturiertesTextFeld.TextFeldElement();
+				TextFeldElement textFeldElement = new TextFeldElement();
 				// A character offset in the rebuilt text. Each token advances it by its length
 				// plus one, and by one less for "\r\n" and for '.', ',', ';'. For example, "Hi" is
 				// at 0 and a following "." is at 3.
@@ -693,7 +693,7 @@ namespace WordCloudExplorer
 			}
 			// Sorting by word puts equal words next to each other. This is needed for the stopword
 			// merge and for the stem grouping.
-			this.textFeld.Sort(new StrukturiertesTextFeld.TextFeldComparer_Word());
+			this.textFeld.Sort(new TextFeldComparer_Word());
 			int stopWordIndex = 0;
 			int textIndex = 0;
 			// A merge walk over two sorted lists. It only works if the stopword arrays are sorted
@@ -729,7 +729,7 @@ namespace WordCloudExplorer
 			string stem = "1";
 			string previousStem = null;
 			int stemIndex = -1;
-			foreach (StrukturiertesTextFeld.TextFeldElement textFeldElement in this.textFeld)
+			foreach (TextFeldElement textFeldElement in this.textFeld)
 			{
 				if (textFeldElement.stemIndex >= 0)
 				{
@@ -741,7 +741,7 @@ namespace WordCloudExplorer
 						if (stem.CompareTo(previousStem) != 0)
 						{
 							stemIndex++;
-							StrukturiertesTextFeld.StemFeldElement stemFeldElement = new StrukturiertesTextFeld.StemFeldElement();
+							StemFeldElement stemFeldElement = new StemFeldElement();
 							stemFeldElement.stem = stem;
 							stemFeldElement.stemIndex = stemIndex;
 							stemFeldElement.tag = textFeldElement.tag;
@@ -759,7 +759,7 @@ namespace WordCloudExplorer
 			// Different words with the same stem can be non-adjacent after the word sort and then
 			// produce duplicate entries. Sorting by stem brings the duplicates together for the
 			// merge below.
-			this.stemFeld.Sort(new StrukturiertesTextFeld.StemFeldComparer_Stem());
+			this.stemFeld.Sort(new StemFeldComparer_Stem());
 			// Walks backwards so that RemoveAt never shifts an entry that has not been visited
 			// yet.
 			for (int j = this.stemFeld.Count - 1; j > 0; j--)
@@ -804,7 +804,7 @@ namespace WordCloudExplorer
 			List<string> spellings = new List<string>();
 			int runLength = 0;
 			int longestRun = 0;
-			foreach (StrukturiertesTextFeld.StemFeldElement stemFeldElement in this.stemFeld)
+			foreach (StemFeldElement stemFeldElement in this.stemFeld)
 			{
 				if (stemFeldElement.anzahlVorkommen() >= 1)
 				{
@@ -855,7 +855,7 @@ namespace WordCloudExplorer
 				}
 			}
 			// Restores text order, because every lookup above worked on the word-sorted list.
-			this.textFeld.Sort(new StrukturiertesTextFeld.TextFeldComparer_Position());
+			this.textFeld.Sort(new TextFeldComparer_Position());
 		}
 	}
 }
